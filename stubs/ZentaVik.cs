@@ -26,3 +26,74 @@ namespace ZentaVik
         void smsReport(string index, string phone, string stime, string rtime);
     }
 }
+
+namespace ZentaVik
+{
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Stand-in for the ZentaVik.CdmaModem control (CLSID 4649aad3-39c7-45eb-a1b1-58cc3c9d08a9) and the
+    /// modem behind it: keeps its state in memory and raises its events on Sink.
+    /// </summary>
+    public class CdmaModemClass : _CdmaModem
+    {
+        public __CdmaModem Sink;
+        public string Port;
+        public string Date = "";
+        public readonly List<(string num, string str, bool isChinese)> Sent = new List<(string num, string str, bool isChinese)>();
+        public int AboutCount;
+
+        public void newDate(string s)
+        {
+            Date = s;
+        }
+
+        public bool conModem(string commName, int commrate)
+        {
+            if (string.IsNullOrEmpty(commName))
+            {
+                return false;
+            }
+            Port = commName;
+            return true;
+        }
+
+        public bool testModem()
+        {
+            return Port != null;
+        }
+
+        /// <summary>
+        /// Answers the message's number among those kept, and reports its delivery at the modem's date.
+        /// </summary>
+        public string sendMsg(string num, string str, bool isChinese)
+        {
+            if (Port == null)
+            {
+                return "";
+            }
+            Sent.Add((num, str, isChinese));
+            string index = Sent.Count.ToString();
+            if (Sink != null)
+            {
+                Sink.smsReport(index, num, Date, Date);
+            }
+            return index;
+        }
+
+        public void disconModem()
+        {
+            Port = null;
+        }
+
+        public void about()
+        {
+            AboutCount++;
+        }
+
+        public string version()
+        {
+            return "ZentaVik CdmaModem stand-in 1.0";
+        }
+    }
+}
