@@ -1,7 +1,9 @@
-// Stand-in for the vendor's interop types of the BravoVex.Modem ActiveX control, which tlbimp
-// makes from its type library: only the members that AxBravoVex calls.
+// Stand-in for the BravoVex.Modem ActiveX control: its interop types, which tlbimp makes from the
+// control's type library, with only the members that AxBravoVex calls, and the control itself.
 namespace BravoVex
 {
+	using System.Collections.Generic;
+
 	/// <summary>
 	/// The control's own interface, called by AxModem.
 	/// </summary>
@@ -24,11 +26,6 @@ namespace BravoVex
 	{
 		void recvMsg(string phoneNO, string recvTime, string msgContent);
 	}
-}
-
-namespace BravoVex
-{
-	using System.Collections.Generic;
 
 	/// <summary>
 	/// Stand-in for the BravoVex.Modem control (CLSID 2c0ff6ae-3823-471b-a06e-d7d62fa31b5e) and the modem

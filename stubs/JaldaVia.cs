@@ -1,7 +1,10 @@
-// Stand-in for the vendor's interop types of the JaldaVia.EM200Modem ActiveX control, which tlbimp
-// makes from its type library: only the members that AxJaldaVia calls.
+// Stand-in for the JaldaVia.EM200Modem ActiveX control: its interop types, which tlbimp makes from the
+// control's type library, with only the members that AxJaldaVia calls, and the control itself.
 namespace JaldaVia
 {
+    using System;
+    using System.Collections.Generic;
+
     /// <summary>
     /// The control's own interface, called by AxEM200Modem.
     /// </summary>
@@ -26,12 +29,6 @@ namespace JaldaVia
         void recvMsg(string phoneNO, string recvTime, string msgContent);
         void smsReport(string index, string phone, string stime, string rtime);
     }
-}
-
-namespace JaldaVia
-{
-    using System;
-    using System.Collections.Generic;
 
     /// <summary>
     /// Stand-in for the JaldaVia.EM200Modem control (CLSID 65d5d51a-15e0-41b3-9335-5431f2a53a17) and the
@@ -69,10 +66,7 @@ namespace JaldaVia
         {
             foreach (var msg in Inbox)
             {
-                if (Sink != null)
-                {
-                    Sink.recvMsg(msg.phoneNO, msg.recvTime, msg.msgContent);
-                }
+                Sink?.recvMsg(msg.phoneNO, msg.recvTime, msg.msgContent);
             }
         }
 

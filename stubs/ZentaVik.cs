@@ -1,7 +1,9 @@
-// Stand-in for the vendor's interop types of the ZentaVik.CdmaModem ActiveX control, which tlbimp
-// makes from its type library: only the members that AxZentaVik calls.
+// Stand-in for the ZentaVik.CdmaModem ActiveX control: its interop types, which tlbimp makes from the
+// control's type library, with only the members that AxZentaVik calls, and the control itself.
 namespace ZentaVik
 {
+    using System.Collections.Generic;
+
     /// <summary>
     /// The control's own interface, called by AxCdmaModem.
     /// </summary>
@@ -25,11 +27,6 @@ namespace ZentaVik
         void recvMsg(string phoneNO, string recvTime, string msgContent);
         void smsReport(string index, string phone, string stime, string rtime);
     }
-}
-
-namespace ZentaVik
-{
-    using System.Collections.Generic;
 
     /// <summary>
     /// Stand-in for the ZentaVik.CdmaModem control (CLSID 4649aad3-39c7-45eb-a1b1-58cc3c9d08a9) and the
