@@ -132,7 +132,7 @@ namespace AxJaldaVia
                 this.cookie = new System.Windows.Forms.AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(JaldaVia.__EM200Modem));
                 #pragma warning restore 0618
             }
-            catch (System.Exception e) {
+            catch (System.Exception) {
             }
         }
         
@@ -143,7 +143,7 @@ namespace AxJaldaVia
                 // CreateSink never set the cookie.
                 this.cookie.Disconnect();
             }
-            catch (System.Exception e) {
+            catch (System.Exception) {
             }
         }
         
@@ -154,7 +154,7 @@ namespace AxJaldaVia
                 // throws InvalidActiveXStateException instead of reaching the control.
                 this.ocx = ((JaldaVia._EM200Modem)(this.GetOcx()));
             }
-            catch (System.Exception e) {
+            catch (System.Exception) {
             }
         }
         

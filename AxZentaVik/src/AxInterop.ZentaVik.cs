@@ -124,7 +124,7 @@ namespace AxZentaVik
                 this.eventMulticaster = new AxCdmaModemEventMulticaster(this);
                 this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(ZentaVik.__CdmaModem));
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
             }
         }
@@ -139,7 +139,7 @@ namespace AxZentaVik
             {
                 this.cookie.Disconnect();
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
             }
         }
@@ -155,7 +155,7 @@ namespace AxZentaVik
             {
                 this.ocx = ((ZentaVik._CdmaModem)(this.GetOcx()));
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
             }
         }
